@@ -2,12 +2,46 @@
 #pragma once
 
 #include <cstdint>
+#include <list>
+#include <mutex>
 #include <string>
 
-#define EXPORT __attribute__((visibility("default")))
+#include <nlohmann/json.hpp>
+
+#define EXPORT extern "C" __attribute__((visibility("default")))
 
 typedef uint32_t UInt32;
 typedef uint16_t UInt16;
 typedef uint8_t Byte;
 
-void CopyCut(const std::string &text, char *Buffer, UInt32 Max);
+// Key order is kept, so an input handed back as output reads as it came.
+typedef nlohmann::ordered_json Json;
+
+// Return codes, as in src/Defines.cs.
+const UInt32 DLL_RETCODE_LEN_TOO_LONG = 0xF00A;
+const UInt32 DLL_RETCODE_JSON_ERROR = 0xF025;
+const UInt32 DLL_RETCODE_INTERFACE_HANDLE_ERROR = 0xF034;
+const UInt32 DLL_RETCODE_INVALID_INTERFACE_HANDLE = 0xF035;
+const UInt32 DLL_RETCODE_XML_FILE_ERROR = 0xF036;
+const UInt32 DLL_RETCODE_INTERFACE_ID_ALREADY_EXIST = 0xF037;
+
+struct Interface
+{
+    UInt32 hInt;
+    std::string szID;
+    Json XmlData;
+};
+
+// Every exported call holds this lock, so callers on several threads see one state.
+extern std::recursive_mutex DllLock;
+#define DLL_LOCK std::lock_guard<std::recursive_mutex> Guard(DllLock)
+
+Interface *FindInterface(UInt32 hInt);
+
+std::string ImpToUtf8(const std::string &szImp);
+std::string Utf8ToImp(const std::string &szUtf8);
+bool ReadJson(const char *szJson, Json &Out);
+bool WriteOut(const std::string &szImp, char *Buffer, UInt32 Max);
+UInt32 WriteJson(const Json &Data, char *Buffer, UInt32 Max);
+void CopyCut(const std::string &Text, char *Buffer, UInt32 Max);
+std::string MakeUniqueID(const std::string &szID);

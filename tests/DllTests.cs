@@ -1,5 +1,9 @@
+using System;
 using ImpProSimDLLNet;
 using Xunit;
+
+// The stand-in's interfaces, default interface and log are process-wide, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ImpProSimDLLNet.Tests
 {
