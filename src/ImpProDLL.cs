@@ -55,8 +55,8 @@ namespace ImpProSimDLLNet
         [DllImport("ImpProDLL.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern UInt32 Imp_SetInterfaceDefaultByHandle(UInt32 hInt);
 
-        [DllImport("ImpProDLL.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        public static extern Byte[] Imp_GetTagName(UInt32 Tag);
+        [DllImport("ImpProDLL.dll", EntryPoint = "Imp_GetTagName", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
+        extern static IntPtr _Imp_GetTagName(UInt32 Tag);
 
         /// <summary>
         /// This variant takes no size, so the buffer's length never reaches the native side. The Ex
@@ -136,6 +136,22 @@ namespace ImpProSimDLLNet
             // zero-filled buffer holds.
             szTransUniqueID = IMP_Tools.GetStringFromBytes(SzTransUniqueID);
             return iRet;
+        }
+
+        /// <summary>
+        /// Returns the zero-terminated bytes the native call points to, terminator included.
+        /// </summary>
+        public static Byte[] Imp_GetTagName(UInt32 Tag)
+        {
+            IntPtr pTagName = _Imp_GetTagName(Tag);
+            int Len = 0;
+            while (Marshal.ReadByte(pTagName, Len) != 0)
+            {
+                Len++;
+            }
+            Byte[] TagName = new Byte[Len + 1];
+            Marshal.Copy(pTagName, TagName, 0, Len + 1);
+            return TagName;
         }
 
         public static UInt32 Imp_GetDllVersion(ref string szDllVersion)

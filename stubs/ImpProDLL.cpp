@@ -1,7 +1,8 @@
 // Stand-in for the vendor's ImpProDLL.dll, which cannot be had on Linux. It is our own small
 // native library: it exports the functions that src/ imports, does the DLL's own work for real
 // and plays a plain payment terminal in place of the device. This file holds the DLL's own work:
-// its interfaces and their settings, the global settings, unique IDs and line control.
+// its interfaces and their settings, the global settings, unique IDs and line control. Calls that
+// take an interface pass their request and response through its package log (Log.cpp).
 #include <cstdio>
 #include <ctime>
 #include <fstream>
@@ -90,13 +91,13 @@ EXPORT UInt32 Json_Imp_CreateInterface(UInt32 *phInt, const char *szID, const ch
     {
         return DLL_RETCODE_INTERFACE_ID_ALREADY_EXIST;
     }
-    Interfaces.push_back(Interface { NextHandle++, szID, XmlData });
+    Interfaces.push_back(Interface { NextHandle++, szID, XmlData, nullptr });
     if (DefaultHandle == 0)
     {
         DefaultHandle = Interfaces.back().hInt;
     }
     *phInt = Interfaces.back().hInt;
-    return 0;
+    return Trace(&Interfaces.back(), "Json_Imp_CreateInterface", ImpToUtf8(szID) + " " + XmlData.dump(), 0, std::to_string(*phInt));
 }
 
 EXPORT UInt32 Imp_GetInterfaceHandleList(UInt32 *phInt, UInt32 Max)
@@ -123,7 +124,7 @@ EXPORT UInt32 Imp_GetInterfaceID(UInt32 hInt, char *szID, UInt32 Max)
         return DLL_RETCODE_INVALID_INTERFACE_HANDLE;
     }
     CopyCut(pInt->szID, szID, Max);
-    return 0;
+    return Trace(pInt, "Imp_GetInterfaceID", "", 0, ImpToUtf8(pInt->szID));
 }
 
 EXPORT UInt32 Imp_GetInterfaceHandleByID(UInt32 *phInt, const char *szID)
@@ -158,6 +159,7 @@ EXPORT UInt32 Imp_RemoveInterfaceByHandle(UInt32 hInt)
     {
         return DLL_RETCODE_INVALID_INTERFACE_HANDLE;
     }
+    Trace(pInt, "Imp_RemoveInterfaceByHandle", "", 0, "");
     RemoveInterface(pInt);
     return 0;
 }
@@ -183,7 +185,7 @@ EXPORT UInt32 Imp_SetInterfaceDefaultByHandle(UInt32 hInt)
         return DLL_RETCODE_INVALID_INTERFACE_HANDLE;
     }
     DefaultHandle = pInt->hInt;
-    return 0;
+    return Trace(pInt, "Imp_SetInterfaceDefaultByHandle", "", 0, "");
 }
 
 EXPORT UInt32 Json_Imp_GetInterfaceXmlDataByID(const char *szID, char *szJsonInterfaceXmlData, UInt32 JsonMaxLen)
@@ -194,7 +196,7 @@ EXPORT UInt32 Json_Imp_GetInterfaceXmlDataByID(const char *szID, char *szJsonInt
     {
         return DLL_RETCODE_INTERFACE_HANDLE_ERROR;
     }
-    return WriteJson(pInt->XmlData, szJsonInterfaceXmlData, JsonMaxLen);
+    return Answer(pInt, "Json_Imp_GetInterfaceXmlDataByID", ImpToUtf8(szID), 0, pInt->XmlData, szJsonInterfaceXmlData, JsonMaxLen);
 }
 
 EXPORT UInt32 Json_Imp_GetInterfaceXmlDataByHandle(UInt32 hInt, char *pstInterfaceXmlData, int JsonMaxLen)
@@ -205,34 +207,34 @@ EXPORT UInt32 Json_Imp_GetInterfaceXmlDataByHandle(UInt32 hInt, char *pstInterfa
     {
         return DLL_RETCODE_INVALID_INTERFACE_HANDLE;
     }
-    return WriteJson(pInt->XmlData, pstInterfaceXmlData, JsonMaxLen < 0 ? 0 : JsonMaxLen);
+    return Answer(pInt, "Json_Imp_GetInterfaceXmlDataByHandle", "", 0, pInt->XmlData, pstInterfaceXmlData, JsonMaxLen < 0 ? 0 : JsonMaxLen);
 }
 
-static UInt32 UpdateInterfaceXmlData(Interface *pInt, UInt32 NotFound, const char *pstInterfaceXmlData)
+static UInt32 UpdateInterfaceXmlData(Interface *pInt, UInt32 NotFound, const char *Name, const char *pstInterfaceXmlData)
 {
-    Json XmlData;
-    if (!ReadJson(pstInterfaceXmlData, XmlData))
-    {
-        return DLL_RETCODE_JSON_ERROR;
-    }
     if (pInt == nullptr)
     {
         return NotFound;
     }
-    pInt->XmlData = XmlData;
-    return 0;
+    Json XmlData;
+    UInt32 Code = ReadJson(pstInterfaceXmlData, XmlData) ? 0 : DLL_RETCODE_JSON_ERROR;
+    if (Code == 0)
+    {
+        pInt->XmlData = XmlData;
+    }
+    return Trace(pInt, Name, ImpToUtf8(pstInterfaceXmlData), Code, "");
 }
 
 EXPORT UInt32 Json_Imp_UpdateInterfaceXmlDataByID(const char *szID, const char *pstInterfaceXmlData)
 {
     DLL_LOCK;
-    return UpdateInterfaceXmlData(FindInterfaceByID(szID), DLL_RETCODE_INTERFACE_HANDLE_ERROR, pstInterfaceXmlData);
+    return UpdateInterfaceXmlData(FindInterfaceByID(szID), DLL_RETCODE_INTERFACE_HANDLE_ERROR, "Json_Imp_UpdateInterfaceXmlDataByID", pstInterfaceXmlData);
 }
 
 EXPORT UInt32 Json_Imp_UpdateInterfaceXmlDataByHandle(UInt32 hInt, const char *pstInterfaceXmlData)
 {
     DLL_LOCK;
-    return UpdateInterfaceXmlData(FindInterface(hInt), DLL_RETCODE_INVALID_INTERFACE_HANDLE, pstInterfaceXmlData);
+    return UpdateInterfaceXmlData(FindInterface(hInt), DLL_RETCODE_INVALID_INTERFACE_HANDLE, "Json_Imp_UpdateInterfaceXmlDataByHandle", pstInterfaceXmlData);
 }
 
 // No settings file yet reads as {}, so every field keeps its default.
@@ -273,8 +275,7 @@ EXPORT UInt32 Imp_GenerateUniqueID(char *szTransUniqueID)
         return DLL_RETCODE_INTERFACE_HANDLE_ERROR;
     }
     std::string szUniqueID = MakeUniqueID(pInt->szID);
-    szUniqueID.copy(szTransUniqueID, szUniqueID.size());
-    szTransUniqueID[szUniqueID.size()] = 0;
+    CopyCut(szUniqueID, szTransUniqueID, szUniqueID.size() + 1);
     return 0;
 }
 
@@ -282,11 +283,13 @@ EXPORT UInt32 Imp_GenerateUniqueID(char *szTransUniqueID)
 EXPORT UInt32 Imp_SendEOT(UInt32 hInt)
 {
     DLL_LOCK;
-    return FindInterface(hInt) == nullptr ? DLL_RETCODE_INVALID_INTERFACE_HANDLE : 0;
+    Interface *pInt = FindInterface(hInt);
+    return pInt == nullptr ? DLL_RETCODE_INVALID_INTERFACE_HANDLE : Trace(pInt, "Imp_SendEOT", "", 0, "");
 }
 
 EXPORT UInt32 Imp_CancelReceive(UInt32 hInt)
 {
     DLL_LOCK;
-    return FindInterface(hInt) == nullptr ? DLL_RETCODE_INVALID_INTERFACE_HANDLE : 0;
+    Interface *pInt = FindInterface(hInt);
+    return pInt == nullptr ? DLL_RETCODE_INVALID_INTERFACE_HANDLE : Trace(pInt, "Imp_CancelReceive", "", 0, "");
 }

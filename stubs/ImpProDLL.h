@@ -25,11 +25,14 @@ const UInt32 DLL_RETCODE_INVALID_INTERFACE_HANDLE = 0xF035;
 const UInt32 DLL_RETCODE_XML_FILE_ERROR = 0xF036;
 const UInt32 DLL_RETCODE_INTERFACE_ID_ALREADY_EXIST = 0xF037;
 
+typedef void (*LogCallback)(const char *szText);
+
 struct Interface
 {
     UInt32 hInt;
     std::string szID;
     Json XmlData;
+    LogCallback PackageLog;
 };
 
 // Every exported call holds this lock, so callers on several threads see one state.
@@ -42,6 +45,7 @@ std::string ImpToUtf8(const std::string &szImp);
 std::string Utf8ToImp(const std::string &szUtf8);
 bool ReadJson(const char *szJson, Json &Out);
 bool WriteOut(const std::string &szImp, char *Buffer, UInt32 Max);
-UInt32 WriteJson(const Json &Data, char *Buffer, UInt32 Max);
 void CopyCut(const std::string &Text, char *Buffer, UInt32 Max);
 std::string MakeUniqueID(const std::string &szID);
+UInt32 Trace(Interface *pInt, const char *Name, const std::string &Request, UInt32 Code, const std::string &Response);
+UInt32 Answer(Interface *pInt, const char *Name, const std::string &Request, UInt32 Code, const Json &Out, char *Buffer, UInt32 Max);

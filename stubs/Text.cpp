@@ -96,11 +96,6 @@ bool WriteOut(const std::string &szImp, char *Buffer, UInt32 Max)
     return true;
 }
 
-UInt32 WriteJson(const Json &Data, char *Buffer, UInt32 Max)
-{
-    return WriteOut(Utf8ToImp(Data.dump()), Buffer, Max) ? 0 : DLL_RETCODE_LEN_TOO_LONG;
-}
-
 // Writes the text and its terminator, cut so that the whole fits in Max bytes.
 void CopyCut(const std::string &Text, char *Buffer, UInt32 Max)
 {
