@@ -5,6 +5,7 @@
 #include <list>
 #include <mutex>
 #include <string>
+#include <vector>
 
 #include <nlohmann/json.hpp>
 
@@ -18,14 +19,41 @@ typedef uint8_t Byte;
 typedef nlohmann::ordered_json Json;
 
 // Return codes, as in src/Defines.cs.
+const UInt32 IMP_RESP_TRANSACTION_NOT_FOUND = 0x2101;
+const UInt32 IMP_RESP_APP_NOT_FOUND = 0x5000;
 const UInt32 DLL_RETCODE_LEN_TOO_LONG = 0xF00A;
 const UInt32 DLL_RETCODE_JSON_ERROR = 0xF025;
 const UInt32 DLL_RETCODE_INTERFACE_HANDLE_ERROR = 0xF034;
 const UInt32 DLL_RETCODE_INVALID_INTERFACE_HANDLE = 0xF035;
 const UInt32 DLL_RETCODE_XML_FILE_ERROR = 0xF036;
 const UInt32 DLL_RETCODE_INTERFACE_ID_ALREADY_EXIST = 0xF037;
+const UInt32 DLL_RETCODE_ECR_VERSION_EMPTY = 0xF046;
 
 typedef void (*LogCallback)(const char *szText);
+
+// One bank application on the stand-in terminal (Terminal.cpp).
+struct Bank
+{
+    UInt16 BkmID;
+    std::string szTerminalID;
+    std::string szMerchantID;
+    std::string szAppVersion;
+    std::string szBatch;
+    UInt32 Stan;
+};
+
+// The stand-in terminal that an interface talks to: its banks, its default bank, the
+// transactions it completed and its unattended mode.
+struct Terminal
+{
+    Terminal();
+
+    std::vector<Bank> Banks;
+    UInt16 DefaultBank;
+    std::vector<Json> Transactions;
+    std::string szUnattendedPassword;
+    Byte IsUnattendedEnable;
+};
 
 struct Interface
 {
@@ -33,6 +61,7 @@ struct Interface
     std::string szID;
     Json XmlData;
     LogCallback PackageLog;
+    Terminal Pos;
 };
 
 // Every exported call holds this lock, so callers on several threads see one state.
