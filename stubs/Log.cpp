@@ -1,5 +1,6 @@
 // Stand-in for the vendor's ImpProDLL.dll: its log, the package log of each interface, its
 // error texts and tag names.
+#include <algorithm>
 #include <cstdio>
 
 #include "ImpProDLL.h"

@@ -140,6 +140,15 @@ namespace ImpProSimDLLNet.Tests
         }
 
         [Fact]
+        public void OutputThatDoesNotFitIsNotWritten()
+        {
+            Create("LEN-SHORT");
+            Byte[] Buffer = new Byte[20];
+            Assert.Equal(Defines.DLL_RETCODE_LEN_TOO_LONG, Json_ImpProDLL.Json_Imp_GetInterfaceXmlDataByID(IMP_Tools.GetBytesFromString("LEN-SHORT"), Buffer, 20));
+            Assert.All(Buffer, b => Assert.Equal(0, b));
+        }
+
+        [Fact]
         public void DuplicateIDIsRefused()
         {
             Create("DUP-ID");
