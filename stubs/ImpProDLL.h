@@ -64,7 +64,8 @@ struct Interface
     Terminal Pos;
 };
 
-// Every exported call holds this lock, so callers on several threads see one state.
+// Every exported call that reads or changes the shared state holds this lock, so callers on
+// several threads see one state.
 extern std::recursive_mutex DllLock;
 #define DLL_LOCK std::lock_guard<std::recursive_mutex> Guard(DllLock)
 
