@@ -120,13 +120,13 @@ namespace ImpProSimDLLNet
 
             // Only the result 61477 skips parsing, and then stXmlData keeps the value the caller
             // passed. Every other code, including other non-zero ones, replaces stXmlData with
-            // whatever the buffer parses to.
+            // whatever the buffer parses to, unless the call left the buffer empty.
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonInterfaceXmlData);
                 // The result is a new object, not a merge into the old one, so fields missing from
                 // the output JSON take their default values.
-                stXmlData = JsonConvert.DeserializeObject<ST_INTERFACE_XML_DATA>(decodedXml);
+                stXmlData = JsonConvert.DeserializeObject<ST_INTERFACE_XML_DATA>(decodedXml) ?? stXmlData;
             }
 
             return iRet;
@@ -139,12 +139,12 @@ namespace ImpProSimDLLNet
             // through Convert.ToUInt32 like the others.
             UInt32 iRet = Json_Imp_GetInterfaceXmlDataByHandle(hInt, jsonInterfaceXmlData, jsonInterfaceXmlData.Length);
 
-            // The rule is the same as for the ID lookup: 61477 leaves stXmlData as passed, and any
-            // other code overwrites it.
+            // The rule is the same as for the ID lookup: 61477 or an empty buffer leaves stXmlData
+            // as passed, and any other output overwrites it.
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonInterfaceXmlData);
-                stXmlData = JsonConvert.DeserializeObject<ST_INTERFACE_XML_DATA>(decodedXml);
+                stXmlData = JsonConvert.DeserializeObject<ST_INTERFACE_XML_DATA>(decodedXml) ?? stXmlData;
             }
 
             return iRet;
@@ -171,7 +171,7 @@ namespace ImpProSimDLLNet
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonGlobalXmlData);
-                stGlobalXmlData = JsonConvert.DeserializeObject<ST_GLOBAL_XML_DATA>(decodedXml);
+                stGlobalXmlData = JsonConvert.DeserializeObject<ST_GLOBAL_XML_DATA>(decodedXml) ?? stGlobalXmlData;
             }
 
             return iRet;
@@ -201,7 +201,7 @@ namespace ImpProSimDLLNet
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonOutTrans);
-                pstTrans = JsonConvert.DeserializeObject<ST_TRANS>(decodedXml);
+                pstTrans = JsonConvert.DeserializeObject<ST_TRANS>(decodedXml) ?? pstTrans;
             }
 
             return iRet;
@@ -221,7 +221,7 @@ namespace ImpProSimDLLNet
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonOutTrans);
-                pstTrans = JsonConvert.DeserializeObject<ST_TRANS>(decodedXml);
+                pstTrans = JsonConvert.DeserializeObject<ST_TRANS>(decodedXml) ?? pstTrans;
             }
 
             return iRet;
@@ -241,7 +241,7 @@ namespace ImpProSimDLLNet
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonOutReverseTransactionInfo);
-                pstReverseTransactionInfo = JsonConvert.DeserializeObject<ST_REVERSE_TRANSACTION_INFO>(decodedXml);
+                pstReverseTransactionInfo = JsonConvert.DeserializeObject<ST_REVERSE_TRANSACTION_INFO>(decodedXml) ?? pstReverseTransactionInfo;
             }
 
             return iRet;
@@ -250,7 +250,7 @@ namespace ImpProSimDLLNet
         public static UInt32 Imp_GetInputFromPOS(uint hInt, ref ST_INPUT_FROM_POS pstInputFromPOS, UInt32 TimeoutInMiliseconds)
         {
             // The caller's structure is sent as input, and the output buffer's parse replaces it
-            // unless the result is 61477.
+            // unless the result is 61477 or the buffer is left empty.
             byte[] JsonInputFromPOS = IMP_Tools.GetBytesFromString(JsonConvert.SerializeObject(pstInputFromPOS));
             byte[] JsonOutInputFromPOS = new byte[50000];
 
@@ -258,7 +258,7 @@ namespace ImpProSimDLLNet
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(JsonOutInputFromPOS);
-                pstInputFromPOS = JsonConvert.DeserializeObject<ST_INPUT_FROM_POS>(decodedXml);
+                pstInputFromPOS = JsonConvert.DeserializeObject<ST_INPUT_FROM_POS>(decodedXml) ?? pstInputFromPOS;
             }
 
             return iRet;
@@ -266,15 +266,15 @@ namespace ImpProSimDLLNet
 
         public static UInt32 Imp_GetBankList(UInt32 hInt, ref ST_BANK_LIST pstBankList, UInt32 TimeoutInMiliseconds)
         {
-            // The incoming pstBankList is never sent. It is only overwritten, and on 61477 it
-            // stays exactly as passed.
+            // The incoming pstBankList is never sent. It is only overwritten, and on 61477 or an
+            // empty buffer it stays exactly as passed.
             byte[] jsonOutBankList = new byte[50000];
 
             UInt32 iRet = Json_Imp_GetBankList(hInt, jsonOutBankList, Convert.ToUInt32(jsonOutBankList.Length), TimeoutInMiliseconds);
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonOutBankList);
-                pstBankList = JsonConvert.DeserializeObject<ST_BANK_LIST>(decodedXml);
+                pstBankList = JsonConvert.DeserializeObject<ST_BANK_LIST>(decodedXml) ?? pstBankList;
             }
 
             return iRet;
@@ -290,7 +290,7 @@ namespace ImpProSimDLLNet
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonOutBankInfo);
-                pstBankInfo = JsonConvert.DeserializeObject<ST_BANK_INFO>(decodedXml);
+                pstBankInfo = JsonConvert.DeserializeObject<ST_BANK_INFO>(decodedXml) ?? pstBankInfo;
             }
 
             return iRet;
@@ -306,7 +306,7 @@ namespace ImpProSimDLLNet
             if (iRet != 61477)
             {
                 string decodedXml = IMP_Tools.GetStringFromBytes(jsonOutTerminalInfo);
-                pstTerminalInfo = JsonConvert.DeserializeObject<ST_TERMINAL_INFO>(decodedXml);
+                pstTerminalInfo = JsonConvert.DeserializeObject<ST_TERMINAL_INFO>(decodedXml) ?? pstTerminalInfo;
             }
 
             return iRet;

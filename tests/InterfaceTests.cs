@@ -161,9 +161,9 @@ namespace ImpProSimDLLNet.Tests
         [Fact]
         public void UnknownHandleAndIDAreRefused()
         {
-            ST_INTERFACE_XML_DATA stXmlData = new ST_INTERFACE_XML_DATA();
+            ST_INTERFACE_XML_DATA stXmlData = new ST_INTERFACE_XML_DATA { szPortName = "COM3" };
             Assert.Equal(Defines.DLL_RETCODE_INVALID_INTERFACE_HANDLE, Json_ImpProDLL.Imp_GetInterfaceXmlDataByHandle(0, ref stXmlData));
-            Assert.Null(stXmlData);
+            Assert.Equal("COM3", stXmlData.szPortName);
             Assert.Equal(Defines.DLL_RETCODE_INVALID_INTERFACE_HANDLE, Json_ImpProDLL.Imp_UpdateInterfaceXmlDataByHandle(0, new ST_INTERFACE_XML_DATA()));
             Assert.Equal(Defines.DLL_RETCODE_INVALID_INTERFACE_HANDLE, ImpProDLL.Imp_SetInterfaceDefaultByHandle(0));
             Assert.Equal(Defines.DLL_RETCODE_INVALID_INTERFACE_HANDLE, ImpProDLL.Imp_RemoveInterfaceByHandle(0));

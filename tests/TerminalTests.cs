@@ -31,6 +31,7 @@ namespace ImpProSimDLLNet.Tests
             Assert.Equal(62, stBankInfo.BkmID);
             Assert.Equal("00620001", stBankInfo.szTerminalID);
             Assert.Equal(Defines.IMP_RESP_APP_NOT_FOUND, Json_ImpProDLL.Imp_GetBankInfo(hInt, 99, ref stBankInfo, 1000));
+            Assert.Equal(62, stBankInfo.BkmID);
 
             UInt16 BankBkmID = 64;
             Assert.Equal(0u, ImpProDLL.Imp_SetDefaultBank(hInt, ref BankBkmID, 1000));
@@ -107,6 +108,11 @@ namespace ImpProSimDLLNet.Tests
             Assert.Equal(Defines.IMP_RESP_APP_NOT_FOUND, Json_ImpProDLL.Imp_ExecuteTransactionStep(hInt, ref stUnknownBank, 1000));
             Assert.Equal(99, stUnknownBank.ForceBankBkmID);
             Assert.Equal("", stUnknownBank.szStan);
+
+            // A call that writes nothing back leaves the caller's transaction as it was.
+            ST_TRANS stNoInterface = Sale(700, 0);
+            Assert.Equal(Defines.DLL_RETCODE_INVALID_INTERFACE_HANDLE, Json_ImpProDLL.Imp_ExecuteTransactionStep(0, ref stNoInterface, 1000));
+            Assert.Equal(700u, stNoInterface.Amount);
 
             ST_TRANS stNull = null;
             Assert.Equal(Defines.DLL_RETCODE_JSON_ERROR, Json_ImpProDLL.Imp_ExecuteTransactionStep(hInt, ref stNull, 1000));
